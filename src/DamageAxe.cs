@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DamageAxe : MonoBehaviour
+{
+	private void Start()
+	{
+		mainplayer = GameObject.Find("Main Player");
+	}
+
+	private void Update()
+	{
+		// The axe deals 25 while it is under the player's hierarchy.
+		if (base.transform.IsChildOf(mainplayer.transform)) {
+			base.GetComponent<vMeleeWeapon>().damage.value = 25;
+		}
+		// When the parent sits at the scene root, the parent's map marker is shown.
+		if (base.transform.parent.parent == null) {
+			base.transform.parent.gameObject.GetComponent<MapMarker>().enabled = true;
+		}
+	}
+
+	private GameObject mainplayer;
+}

@@ -1,0 +1,27 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ShieldDown : MonoBehaviour
+{
+	public void shieldCollider()
+	{
+		// Only a held shield, whose parent has a parent, is lowered: it becomes a trigger, then
+		// its collider shuts off 0.1 s later.
+		if (this.shield.transform.parent.parent != null) {
+			this.shield.GetComponent<BoxCollider>().isTrigger = true;
+			StartCoroutine(shieldWait());
+		}
+	}
+
+	private IEnumerator shieldWait()
+	{
+		yield return new WaitForSeconds(0.1f);
+		this.shield.GetComponent<BoxCollider>().enabled = false;
+		yield break;
+	}
+
+	public GameObject shield;
+}

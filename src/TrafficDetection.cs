@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TrafficDetection : MonoBehaviour
+{
+	private void Start()
+	{
+		// Health starts at 100 on Start; nothing here lowers it.
+		this.TrafficHealth = 100f;
+	}
+
+	private void Update()
+	{
+	}
+
+	public float TrafficHealth;
+
+	public GameObject Fire;
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.AI;
+
+public class playerDetection : MonoBehaviour
+{
+	private void Start()
+	{
+		this.player = GameObject.Find("Main Player");
+	}
+
+	private void OnTriggerEnter(Collider col)
+	{
+		// Police trigger: the player on foot, or a Player-tagged collider while CarObject is set.
+		if ((col.name == "Main Player" || (col.tag == "Player" && BuutonFunctionHandler.CarObject != null)) && base.gameObject.CompareTag("Police")) {
+			// Each entry costs 10, and only once the parent's agent is enabled.
+			if (base.transform.parent.gameObject.GetComponent<NavMeshAgent>().enabled) {
+				GlobalGameHandler.damage_player -= 10f;
+			}
+			// At zero health the arrest disables controls and skips the rigidbody reset below.
+			if (GlobalGameHandler.damage_player <= 0f) {
+				this.bustedText.SetActive(true);
+				this.playerHealthBar.SetActive(false);
+				this.rccCarChange.DisableAllControls();
+				return;
+			}
+			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
+		} else if (col.tag == "Enemy") {
+			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
+		} else if (col.gameObject.tag == "StreetLight" && col.gameObject.GetComponent<Rigidbody>() != null) {
+			col.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+		}
+		// Every path except the arrest ends with the parent rigidbody non-kinematic, undoing the
+		// sets above.
+		base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = false;
+	}
+
+	public GameObject bustedText;
+
+	public GameObject playerHealthBar;
+
+	public RCCCarChange rccCarChange;
+
+	private GameObject player;
+}

@@ -1,0 +1,27 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class shieldUp : MonoBehaviour
+{
+	public void shieldCollider()
+	{
+		// The mirror of ShieldDown: a held shield turns solid, and its collider is re-enabled 0.1
+		// s later.
+		if (this.shield.transform.parent.parent != null) {
+			this.shield.GetComponent<BoxCollider>().isTrigger = false;
+			StartCoroutine(shieldWait());
+		}
+	}
+
+	private IEnumerator shieldWait()
+	{
+		yield return new WaitForSeconds(0.1f);
+		this.shield.GetComponent<BoxCollider>().enabled = true;
+		yield break;
+	}
+
+	public GameObject shield;
+}
