@@ -128,11 +128,11 @@ public class MainMenuController : MonoBehaviour
         int Levelval = System.Convert.ToInt32(uiButton.name);
         Debug.Log(Levelval);
 
-        // Level 1 is always playable; level N needs LevelOpen of at least N-1, e.g. with LevelOpen
-        // 3, level 4 loads and level 5 returns.
+        // Level 1 is always playable; level N needs LevelOpen of at least N, the levels that
+        // LevelControl shows open, e.g. with LevelOpen 3, level 3 loads and level 4 returns.
         if (Levelval != 1)
         {
-            if (PlayerPrefs.GetInt("LevelOpen") < Levelval - 1)
+            if (PlayerPrefs.GetInt("LevelOpen") < Levelval)
             {
                 return;
             }

@@ -78,8 +78,8 @@ public class PlayerManager : MonoBehaviour
 		GlobalGameHandler.nearCar = false;
 		touchScreen = false;
 		GlobalGameHandler.gameState = GlobalGameHandler.GameState.GameStart;
-		// The animator is cached from the car, because Awake left Target as Car; RobotKick and
-		// FlyController use this cached animator until Start runs again.
+		// The animator is cached from the car, because Awake left Target as Car; ChangeTarget
+		// caches it again each time the car or the robot takes over.
 		targetAnimator = Target.GetComponent<Animator> ();
 		GlobalGameHandler.locked = true;
 		GlobalGameHandler.gunpicked = false;
@@ -220,13 +220,12 @@ public class PlayerManager : MonoBehaviour
 			BuutonFunctionHandler.CarObject.GetComponent<RCCCarControllerV2> ().engineRunning = false;
 			Transformer.transform.position = TargetPosition;
 			Transformer.transform.rotation = TargetRotation;	
-			// Quaternion.rotation.y and .z are quaternion components, not Euler angles, so the
-			// result is roughly -90 on X with near-zero Y and Z.
-			Transformer.transform.rotation = Quaternion.Euler (new Vector3 (-90, Transformer.transform.rotation.y, Transformer.transform.rotation.z));
+			// Keeps the vehicle's heading, tipped -90 on X.
+			Transformer.transform.rotation = Quaternion.Euler (new Vector3 (-90, Transformer.transform.eulerAngles.y, Transformer.transform.eulerAngles.z));
 		} else {
 			Transformer.transform.position = TargetPosition;
 			Transformer.transform.rotation = TargetRotation;			
-			Transformer.transform.rotation = Quaternion.Euler (new Vector3 (-90, Transformer.transform.rotation.y, Transformer.transform.rotation.z));		
+			Transformer.transform.rotation = Quaternion.Euler (new Vector3 (-90, Transformer.transform.eulerAngles.y, Transformer.transform.eulerAngles.z));		
 			// Out of a car the robot appears 4 units above the last Target position, for example y
 			// 2 becomes y 6.
 			Transformer.transform.position = new Vector3 (TargetPosition.x, TargetPosition.y + 4f, TargetPosition.z);
@@ -311,7 +310,7 @@ public class PlayerManager : MonoBehaviour
 		Car.transform.rotation = TargetRotation;
 		// Keeps only the yaw-derived components so the car is placed level, with no pitch carried
 		// over from the upright robot.
-		Car.transform.rotation = Quaternion.Euler (new Vector3 (0, Car.transform.rotation.y, Car.transform.rotation.z));
+		Car.transform.rotation = Quaternion.Euler (new Vector3 (0, Car.transform.eulerAngles.y, Car.transform.eulerAngles.z));
 		Car.SetActive (true);
 		BuutonFunctionHandler.CarObject = Car;
 		RobotControl.transform.GetChild (1).gameObject.GetComponent<BuutonFunctionHandler> ().CarSelectButton ();
@@ -323,7 +322,7 @@ public class PlayerManager : MonoBehaviour
 		players [0].transform.position = TargetPosition;
 		players [0].transform.rotation = TargetRotation;
 		// The robot's rotation is built from the car's transform, not the robot's own rotation.
-		players [0].transform.rotation = Quaternion.Euler (new Vector3 (0, Car.transform.rotation.y, Car.transform.rotation.z));
+		players [0].transform.rotation = Quaternion.Euler (new Vector3 (0, Car.transform.eulerAngles.y, Car.transform.eulerAngles.z));
 		RobotControl.transform.GetChild (1).gameObject.GetComponent<BuutonFunctionHandler> ().PlayerSelect ();
 	}
 
@@ -356,6 +355,7 @@ public class PlayerManager : MonoBehaviour
 		} else {
 			SetPostionRobot ();
 		}
+		targetAnimator = Target.GetComponent<Animator> ();
 		GlobalGameHandler.isTransform = false;
 	}
 

@@ -118,6 +118,9 @@ namespace UnityEngine
             RenderSettings.skybox = null;
         }
 
+        /// <summary>Host side: the loaded scene's objects, inactive ones included.</summary>
+        public static IEnumerable<GameObject> SceneObjects => Live();
+
         internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && !g.transform.root.go.asset);
 
         static IEnumerable<MonoBehaviour> Behaviours(bool onlyStarted) =>
