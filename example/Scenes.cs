@@ -218,6 +218,7 @@ public static class Scenes
         var e = Obj(name, parent, "Enemy");
         e.transform.position = position;
         e.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+        e.AddComponent<Animator>();
         e.AddComponent<MapMarker>();
         var h = e.AddComponent<EnemyHealthController>();
         h.fire = new GameObject[0];
