@@ -21,6 +21,7 @@ public abstract class GameTest
         foreach (var f in typeof(GlobalGameHandler).GetFields(BindingFlags.Static | BindingFlags.Public))
             f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
         MainMenuController.isBack = false;
+        BuutonFunctionHandler.playerLeaveCar = true;
         Scenes.Register();
     }
 

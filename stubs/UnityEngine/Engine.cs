@@ -109,6 +109,7 @@ namespace UnityEngine
         /// <summary>Host side: clears everything, for tests.</summary>
         public static void Reset()
         {
+            foreach (var g in objects) { g.destroyed = true; g.comps.ForEach(c => c.destroyed = true); }
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear(); scenes.Clear();
             held.Clear(); down.Clear(); up.Clear();
             frame = 0; time = fixedTime = 0; pending = null; SceneName = null; QuitRequested = false;
