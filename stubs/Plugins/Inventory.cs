@@ -6,7 +6,6 @@ using UnityEngine;
 public class InvBaseItem
 {
     public int id, slot, minItemLevel = 1, maxItemLevel = 1;
-    public string name;
 }
 
 public class InvGameItem

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Impulse }
+    public enum ForceMode { Impulse = 1 }
     public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
     public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
@@ -21,7 +21,8 @@ namespace UnityEngine
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public void MovePosition(Vector3 p) => transform.position = p;
         public void MoveRotation(Quaternion q) => transform.rotation = q;
-        public void AddForce(Vector3 force, ForceMode mode) => velocity += mode == ForceMode.Impulse ? force / mass : force * Time.fixedDeltaTime / mass;
+        // No simulation: an impulse changes the velocity, which nothing moves by.
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass;
     }
 
     public class Collider : Behaviour
@@ -53,10 +54,7 @@ namespace UnityEngine
         public void Move(Vector3 motion) { if (enabled) transform.position += motion; }
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger;
-    }
+    public class Collider2D : Behaviour { }
 
     public struct ContactPoint
     {
@@ -151,7 +149,6 @@ namespace UnityEngine
             playing = animation;
             return true;
         }
-        public bool Play(string animation, PlayMode mode) => Play(animation);
         public void CrossFade(string animation) => Play(animation);
         public void CrossFade(string animation, float fadeLength, PlayMode mode) => Play(animation);
         public void Stop() => playing = null;

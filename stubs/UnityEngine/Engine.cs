@@ -79,7 +79,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            Time.unscaledDeltaTime = FrameTime;
             float dt = Time.deltaTime = FrameTime * Time.timeScale;
             time += dt;
             foreach (var mb in Behaviours(false)) if (!mb.started && mb.isActiveAndEnabled) { mb.started = true; Invoke(mb, "Start"); }
@@ -289,7 +288,6 @@ namespace UnityEngine
     {
         static float scale = 1;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time => (float)Engine.time;
         public static float timeScale { get => scale; set => scale = Math.Max(0, value); }
@@ -309,7 +307,6 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width => 1280;
         public static int height => 720;
     }
 
@@ -377,12 +374,12 @@ namespace UnityEngine
                 if (!c.enabled || b.Contains(origin)) continue;
                 float near = 0, far = float.PositiveInfinity;
                 bool miss = false;
+                float[] o = { origin.x, origin.y, origin.z }, v = { d.x, d.y, d.z };
+                float[] lo = { b.min.x, b.min.y, b.min.z }, hi = { b.max.x, b.max.y, b.max.z };
                 for (int i = 0; i < 3 && !miss; i++)
                 {
-                    float o = i == 0 ? origin.x : i == 1 ? origin.y : origin.z, v = i == 0 ? d.x : i == 1 ? d.y : d.z;
-                    float lo = i == 0 ? b.min.x : i == 1 ? b.min.y : b.min.z, hi = i == 0 ? b.max.x : i == 1 ? b.max.y : b.max.z;
-                    if (Math.Abs(v) < 1e-8f) { miss = o < lo || o > hi; continue; }
-                    float t1 = (lo - o) / v, t2 = (hi - o) / v;
+                    if (Math.Abs(v[i]) < 1e-8f) { miss = o[i] < lo[i] || o[i] > hi[i]; continue; }
+                    float t1 = (lo[i] - o[i]) / v[i], t2 = (hi[i] - o[i]) / v[i];
                     near = Math.Max(near, Math.Min(t1, t2));
                     far = Math.Min(far, Math.Max(t1, t2));
                     miss = near > far;
