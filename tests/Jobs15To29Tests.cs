@@ -543,14 +543,15 @@ public class Jobs15To29Tests : GameTest
         Robot();
         var cam = Get("PlayerCam").transform;
         var t = Get("Main Player").AddComponent<TouchScreenController>();
-        t.touchAim = new TouchScreenVal { touchArea = new Rect(0, 0, 640, 720) };
+        t.touchAim = new TouchScreenVal { touchArea = new Rect(0, 360, 640, 360) };
         t.PlayerCamera = cam.gameObject;
         var cs = Get("Main Camera").AddComponent<CameraSwitch>();
         cs.hand = Get("Hand");
         Scenes.Btn("Look", Get("GamePlay"), cs.OnCameraSwitch);
-        void Drag() { Engine.Mouse(new Vector3(100, 100, 0), true); Step(); Engine.Mouse(new Vector3(140, 100, 0), true); Step(); Engine.Mouse(new Vector3(140, 100, 0), false); Run(1); }
+        void Drag(float x = 40, float y = 0) { Engine.Mouse(new Vector3(100, 100, 0), true); Step(); Engine.Mouse(new Vector3(100 + x, 100 + y, 0), true); Step(); Engine.Mouse(new Vector3(100 + x, 100 + y, 0), false); Run(1); }
         Host.Click("Look"); True(!GlobalGameHandler.locked && On("Hand") && t.enabled);
         Drag(); Equal(30, cam.localEulerAngles.y, 0);
+        Drag(0, 20); True(cam.forward.y > 0);
         Run(4.1f); False(On("Hand"));
         Host.Click("Look"); True(GlobalGameHandler.locked && !t.enabled);
         Drag(); Equal(30, cam.localEulerAngles.y, 0);
