@@ -164,12 +164,12 @@ public static class Scenes
         bfh.easy_JoyStick = pm.easyJoystick;
         bfh.easy_JoyStick2 = joystick2;
         bfh.rccCarChange = change;
-        Btn("Car_select", ui, bfh.CarSelectButton);
+        pm.carSittingButton = Btn("Car_select", ui, bfh.CarSelectButton).gameObject;
         Btn("Heli_select", ui, bfh.HeliCopterSelected);
         Btn("Bike_select", ui, bfh.BikeSelected);
         bfh.HeliLeaveButton = Btn("HeliLeave", ui, bfh.PlayerSelect).gameObject;
         bfh.BikeLeaveButton = Btn("BikeLeave", ui, bfh.PlayerSelect).gameObject;
-        pm.carSittingButton = change.carSittingButton = Btn("CarSitting", ui, bfh.PlayerSelect).gameObject;
+        change.carSittingButton = Btn("CarSitting", ui, bfh.PlayerSelect).gameObject;
 
         var fire = Add<FireBullets>("FireBullets");
         fire.spawnPoint = spawn;

@@ -302,10 +302,19 @@ public class PlayTests : GameTest
         vehicle.SendMessage(message, Get<Collider>("Main Player"));
 
     [Fact]
-    public void HelicopterShowsItsButtonAndIsEnteredAndLeft()
+    public void ParkedCarAndHelicopterShowTheirButtonsAndAreEnteredAndLeft()
     {
         ToRobot();
         var car = Vehicle("Van", "Untagged");
+        car.AddComponent<hoMove>(); car.AddComponent<TyerRotation>();
+        var control = car.AddComponent<RCCCarControllerV2>();
+        Scenes.Obj("Driver", car);
+        Near(car);
+        Host.Click("Car_select");
+        Assert.True(Active("CarSitting") && !Active("Car_select") && GlobalGameHandler.inCar);
+        Assert.True(control.canControl && control.engineRunning && car.GetComponent<hoMove>() == null);
+        Host.Click("CarSitting");
+        Assert.True(!Active("CarSitting") && !GlobalGameHandler.inCar && !control.canControl && !control.engineRunning);
         Near(car);
         Assert.True(Active("Car_select"));
         Near(car, "OnTriggerExit");
