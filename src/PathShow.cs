@@ -12,6 +12,7 @@ public class PathShow : MonoBehaviour {
     /// </summary>
     void OnDrawGizmos()
     {
+        Gizmos.color = Cgizmoz;
         AllPaths = this.transform.GetComponentsInChildren<Transform>();
         for (int i = 0; i < AllPaths.Length; i++)
         {

@@ -102,6 +102,7 @@ public class PlayerManager : MonoBehaviour
 	public void ControlsChange()
 	{
 		touchScreen = !touchScreen;
+		ControlsSelection ();
 	}
 
 	// Update is called once per frame
@@ -120,14 +121,14 @@ public class PlayerManager : MonoBehaviour
 		if (IsJump) { 
 			moveDirection = transform.TransformDirection (Vector3.up);
 			moveDirection *= 10;
-			Target.GetComponent<CharacterController> ().Move (moveDirection * Time.deltaTime);
+			Target.transform.position += moveDirection * Time.deltaTime;
 		}
 
 		if (!GlobalGameHandler.LevelPauseFlag && GlobalGameHandler.gameState == GlobalGameHandler.GameState.GameStart) {
 			Debug.Log ("Player no" + GlobalGameHandler.playerNo);
 			TargetPosition = Target.transform.position;
 			TargetRotation = Target.transform.rotation;
-			if (Input.GetKeyDown (KeyCode.T)) {
+			if (Input.GetKeyDown (KeyCode.T) && !GlobalGameHandler.isTransform) {
 				RobotTransformation ();
 			}
 			try {
@@ -346,9 +347,9 @@ public class PlayerManager : MonoBehaviour
 
 	IEnumerator ChangeTarget ()
 	{
-		// Waits one full clip length after WaitForControl started it, so the swap to car or robot
-		// happens only once the clip has finished in either direction.
-		yield return new WaitForSeconds (Transformer.GetComponent<Animation> () ["Take 0011"].length);
+		// Waits the clip's length at its speed (length / 0.7 to the robot, one length back to the
+		// car), so the swap to car or robot happens only once the clip has finished.
+		yield return new WaitForSeconds (Transformer.GetComponent<Animation> () ["Take 0011"].length / Mathf.Abs (Transformer.GetComponent<Animation> () ["Take 0011"].speed));
 		Transformer.GetComponent<Animation> ().enabled = false;
 		if (IsCar) {
 			SetPostionCar ();

@@ -19,8 +19,8 @@ public class RunOnHitByPlayer : MonoBehaviour
 	private void Update()
 	{
 		Debug.Log("Distance = " + this.agent.remainingDistance);
-		// Within 2 units of the destination, the civilian is removed.
-		if ((double)this.agent.remainingDistance <= 2.0 && (double)this.agent.remainingDistance >= 0.0) {
+		// Once the path is computed, within 2 units of the destination, the civilian is removed.
+		if (!this.agent.pathPending && (double)this.agent.remainingDistance <= 2.0 && (double)this.agent.remainingDistance >= 0.0) {
 			Destroy(base.gameObject);
 		}
 	}

@@ -5,8 +5,8 @@ public class ShootingPointFollow : MonoBehaviour
 {
 	private void Update()
 	{
-		// Pushes z further from the gun by the current gap each frame; a gap of 1 moves it 1.
-		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + (base.transform.position.z - this.playerHoldingGun.transform.position.z));
+		// Closes the gap to the gun's z each frame, so the point follows the gun.
+		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + (this.playerHoldingGun.transform.position.z - base.transform.position.z));
 	}
 
 	public Transform playerHoldingGun;

@@ -68,7 +68,7 @@ public class SlowMotionEnemyBullet : MonoBehaviour
 
         
         // Ray hits are ignored until WaitForRay sets flg1, and flg limits the blood to one spawn.
-        if (Physics.Raycast(transform.position + transform.up * chngPvt, dwn * length, out hit1) && flg1)
+        if (Physics.Raycast(transform.position + transform.up * chngPvt, dwn, out hit1, length) && flg1)
         {
         
 

@@ -9,8 +9,8 @@ public class bulletmove : MonoBehaviour
 
 	private void Update()
 	{
-		// Multiplies z by speed each frame; z = 2 with speed 10 becomes 20.
-		base.gameObject.transform.position = new Vector3(base.gameObject.transform.position.x, base.gameObject.transform.position.y, base.gameObject.transform.position.z * this.speed);
+		// Moves z forward by speed units a second; z = 2 with speed 10 is 12 a second later.
+		base.gameObject.transform.position = new Vector3(base.gameObject.transform.position.x, base.gameObject.transform.position.y, base.gameObject.transform.position.z + this.speed * Time.deltaTime);
 	}
 
 	public float speed = 10f;

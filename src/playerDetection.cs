@@ -17,7 +17,7 @@ public class playerDetection : MonoBehaviour
 			if (base.transform.parent.gameObject.GetComponent<NavMeshAgent>().enabled) {
 				GlobalGameHandler.damage_player -= 10f;
 			}
-			// At zero health the arrest disables controls and skips the rigidbody reset below.
+			// At zero health the arrest disables controls and skips the rigidbody freeze below.
 			if (GlobalGameHandler.damage_player <= 0f) {
 				this.bustedText.SetActive(true);
 				this.playerHealthBar.SetActive(false);
@@ -29,10 +29,10 @@ public class playerDetection : MonoBehaviour
 			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
 		} else if (col.gameObject.tag == "StreetLight" && col.gameObject.GetComponent<Rigidbody>() != null) {
 			col.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+		} else {
+			// Any other collider leaves the parent rigidbody non-kinematic; police and enemies freeze it.
+			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = false;
 		}
-		// Every path except the arrest ends with the parent rigidbody non-kinematic, undoing the
-		// sets above.
-		base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = false;
 	}
 
 	public GameObject bustedText;

@@ -43,6 +43,7 @@ public class TouchScreenController : MonoBehaviour
     [HideInInspector]
     public Vector3 positionDif;
     Vector3 lastRotation;
+    Vector3 lastPosition;
     Vector3 localCameraPositionTemp;
     Quaternion localCameraRotationTemp;
     Vector3 localCameraRotationOffset;
@@ -114,8 +115,9 @@ public class TouchScreenController : MonoBehaviour
         // Eases toward the Holdbreath target; a target of 0 removes the sway.
         breathHolderVal += (breathHolderValtarget - breathHolderVal) / 10;
         rotationDif = PlayerCamera.transform.rotation.eulerAngles - lastRotation;
-        positionDif = PlayerCamera.transform.localPosition - positionDif;
+        positionDif = PlayerCamera.transform.localPosition - lastPosition;
         lastRotation = PlayerCamera.transform.rotation.eulerAngles;
+        lastPosition = PlayerCamera.transform.localPosition;
         return;
 
 

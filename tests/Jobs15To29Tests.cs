@@ -24,7 +24,7 @@ public class Jobs15To29Tests : GameTest
     static void Hit(string a, string b) => Host.Hit(a, b);
     static bool Success => GlobalGameHandler.LevelSuccessFlag;
     static bool Over => GlobalGameHandler.LevelOverFlag;
-    static void Robot() { Play(0); Host.Key(KeyCode.T); Run(5); }
+    static void Robot() { Play(0); Host.Key(KeyCode.T); Run(6); }
     static void Cop()
     {
         ColliderObj("Kick", false, "PlayerKick");
@@ -280,7 +280,7 @@ public class Jobs15To29Tests : GameTest
         Run(1.5f); InRange(z.position.z, 1.4f, 2.1f);
         GlobalGameHandler.damage_player = 20;
         Hit("Siren", "Main Player"); Equal(10, GlobalGameHandler.damage_player);
-        False(On("Busted") || Get<Rigidbody>("Cop").isKinematic);
+        True(!On("Busted") && Get<Rigidbody>("Cop").isKinematic);
         Hit("Siren", "Main Player"); True(On("Busted") && !On("Bar") && !On("Pedals"));
     }
 
@@ -645,7 +645,7 @@ public class Jobs15To29Tests : GameTest
         var shot = At(Obj("Shot", null, null, false), 0, 0, 30);
         shot.AddComponent<SphereCollider>(); shot.AddComponent<Rigidbody>(); Obj("Trail", shot); Obj("Glow", shot);
         var s = shot.AddComponent<SlowMotionEnemyBullet>();
-        s.Blood = Engine.Prefab("Blood"); s.length = 1; s.DecayDuration = 100;
+        s.Blood = Engine.Prefab("Blood"); s.length = 12; s.DecayDuration = 100;
         Gun.Zooming = true;
         shot.SetActive(true); Step();
         Equal(0.1f, Time.timeScale, 3);
@@ -685,7 +685,8 @@ public class Jobs15To29Tests : GameTest
             At(Obj("Aim"), 0, 0, 1).AddComponent<ShootingPointFollow>().playerHoldingGun = Obj("Gun").transform;
         });
         Step(); Near(new Vector3(0, 20, 0), Get("Fan").transform.eulerAngles);
-        True(Get("Bolt").transform.position.z == 2 && Get("Slug").transform.position.z == 8 && Get("Aim").transform.position.z == 4);
+        True(Get("Bolt").transform.position.z == 2 && Get("Aim").transform.position.z == 0);
+        Equal(2 + 4 / 60f, Get("Slug").transform.position.z, 4);
         False(On("UI"));
         Run(8); True(On("UI") && !On("SurvCam"));
     }

@@ -169,7 +169,7 @@ public class PlayTests : GameTest
     {
         Play();
         Host.Key(KeyCode.T);
-        Engine.Run(5);
+        Engine.Run(6);
     }
 
     static void Kill(string enemy) => Get<EnemyHealthController>(enemy).healthValue = 0;
@@ -267,6 +267,8 @@ public class PlayTests : GameTest
         Engine.Run(2.1f);
         Assert.True(Get<Animation>("Transformer").IsPlaying("Take 0011"));
         Engine.Run(2.5f);
+        Assert.Equal("Transformer", PlayerManager.Target.name);
+        Engine.Run(1);
         Assert.Equal("Main Player", PlayerManager.Target.name);
         Assert.True(Active("Main Player") && !Active("Transformer") && !GlobalGameHandler.inCar);
         Assert.Equal(new Vector3(3, 0, 7), Get("Main Player").transform.position);
@@ -285,7 +287,7 @@ public class PlayTests : GameTest
         Play();
         Get("Main_Car").transform.rotation = Quaternion.Euler(0, 90, 0);
         Host.Key(KeyCode.T);
-        Engine.Run(5);
+        Engine.Run(6);
         Assert.Equal(90, Get("Main Player").transform.eulerAngles.y, 1);
     }
 
@@ -372,6 +374,7 @@ public class PlayTests : GameTest
         Assert.False(Get<CharacterController>("Main Player").enabled);
         Engine.Run(1.6f);
         Assert.True(!PlayerManager.IsJump && Get<CharacterController>("Main Player").enabled);
+        Assert.InRange(Get("Main Player").transform.position.y, 14, 16);
         Host.Click("SpecialAttack");
         Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("Fire"));
         Engine.Run(1.1f);

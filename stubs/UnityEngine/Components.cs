@@ -206,11 +206,14 @@ namespace UnityEngine.AI
         Vector3 target;
         bool hasPath;
         public float speed = 3.5f;
-        public Vector3 destination { get => hasPath ? target : transform.position; set { target = value; hasPath = true; } }
-        public float remainingDistance => hasPath ? Vector3.Distance(transform.position, target) : 0;
+        public Vector3 destination { get => hasPath ? target : transform.position; set { target = value; hasPath = pathPending = true; } }
+        // A path set is pending, and its remaining distance 0, until the agent's next step.
+        public bool pathPending { get; private set; }
+        public float remainingDistance => hasPath && !pathPending ? Vector3.Distance(transform.position, target) : 0;
         // While enabled it goes straight to its destination.
         internal void Step(float dt)
         {
+            pathPending = false;
             if (hasPath) transform.position = Vector3.MoveTowards(transform.position, target, speed * dt);
         }
     }
