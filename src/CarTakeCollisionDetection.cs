@@ -9,21 +9,21 @@ public class CarTakeCollisionDetection : MonoBehaviour
 {
 	private void OnTriggerStay(Collider hit)
 	{
-		if (hit.name == "Main Player" && ! GlobalGameHandler.inCar && ! base.gameObject.CompareTag("Horse") && ! base.gameObject.CompareTag("HeliCopter") && ! base.gameObject.CompareTag("Bike")) {
-			Debug.Log(((object)"this.gameObject.CompareTag = ")+( base.gameObject.tag));
+		if (hit.name == "Main Player" && ! GlobalGameHandler.inCar && ! gameObject.CompareTag("Horse") && ! gameObject.CompareTag("HeliCopter") && ! gameObject.CompareTag("Bike")) {
+			Debug.Log("this.gameObject.CompareTag = " + gameObject.tag);
 			GlobalGameHandler.nearCar = true;
-			BuutonFunctionHandler.CarObject = base.gameObject;
+			BuutonFunctionHandler.CarObject = gameObject;
 			BuutonFunctionHandler.carButton.SetActive(true);
-		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && base.gameObject.CompareTag("Horse")) {
+		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && gameObject.CompareTag("Horse")) {
 			// Horses get no button here; only CarObject and nearCar are set.
-			BuutonFunctionHandler.CarObject = base.gameObject;
+			BuutonFunctionHandler.CarObject = gameObject;
 			GlobalGameHandler.nearCar = true;
-		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && base.gameObject.CompareTag("HeliCopter")) {
-			BuutonFunctionHandler.CarObject = base.gameObject;
+		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && gameObject.CompareTag("HeliCopter")) {
+			BuutonFunctionHandler.CarObject = gameObject;
 			GlobalGameHandler.nearCar = true;
 			BuutonFunctionHandler.HelicopterButton.SetActive(true);
-		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && base.gameObject.CompareTag("Bike")) {
-			BuutonFunctionHandler.CarObject = base.gameObject;
+		} else if (hit.name == "Main Player" && !GlobalGameHandler.inCar && gameObject.CompareTag("Bike")) {
+			BuutonFunctionHandler.CarObject = gameObject;
 			GlobalGameHandler.nearCar = true;
 			BuutonFunctionHandler.BikeInBtn.SetActive(true);
 		}
@@ -37,7 +37,7 @@ public class CarTakeCollisionDetection : MonoBehaviour
 	{
 		if (hit.name == "Main Player" && !GlobalGameHandler.inCar) {
 			GlobalGameHandler.nearCar = false;
-			Debug.Log(((object)"carButtonInCarTakeCollision = ")+( BuutonFunctionHandler.carButton.name));
+			Debug.Log("carButtonInCarTakeCollision = " + BuutonFunctionHandler.carButton.name);
 			BuutonFunctionHandler.carButton.SetActive(false);
 			BuutonFunctionHandler.HelicopterButton.SetActive(false);
 			BuutonFunctionHandler.BikeInBtn.SetActive(false);

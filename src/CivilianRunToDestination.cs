@@ -6,9 +6,9 @@ public class CivilianRunToDestination : MonoBehaviour
 {
 	private void Start()
 	{
-		civillian = base.GetComponent<NavMeshAgent>();
+		civillian = GetComponent<NavMeshAgent>();
 		civillian.destination = civilliaDestination.position;
-		base.GetComponent<Animator>().Play("Run");
+		GetComponent<Animator>().Play("Run");
 	}
 
 	private void Update()
@@ -16,7 +16,7 @@ public class CivilianRunToDestination : MonoBehaviour
 		// Only x is checked. On any level but 3, the civilian is removed once its x is at most 3
 		// above the destination's x.
 		if (GlobalGameHandler.LevelNo != 3 && civillian.transform.position.x <= civilliaDestination.transform.position.x + 3f) {
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 

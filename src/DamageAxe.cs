@@ -11,12 +11,12 @@ public class DamageAxe : MonoBehaviour
 	private void Update()
 	{
 		// The axe deals 25 while it is under the player's hierarchy.
-		if (base.transform.IsChildOf(mainplayer.transform)) {
-			base.GetComponent<vMeleeWeapon>().damage.value = 25;
+		if (transform.IsChildOf(mainplayer.transform)) {
+			GetComponent<vMeleeWeapon>().damage.value = 25;
 		}
 		// When the parent sits at the scene root, the parent's map marker is shown.
-		if (base.transform.parent.parent == null) {
-			base.transform.parent.gameObject.GetComponent<MapMarker>().enabled = true;
+		if (transform.parent.parent == null) {
+			transform.parent.gameObject.GetComponent<MapMarker>().enabled = true;
 		}
 	}
 

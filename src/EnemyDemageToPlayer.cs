@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,7 +21,6 @@ public class EnemyDemageToPlayer : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2f);
 		punchDemageDoneOnce = true;
-		yield break;
 	}
 
 	private bool punchDemageDoneOnce = true;

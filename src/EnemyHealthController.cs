@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -21,10 +20,10 @@ public class EnemyHealthController : MonoBehaviour
 		// isHealthZero makes the death steps run once, so each enemy lowers LevelTargetCount by
 		// exactly one.
 		if (healthValue <= 0f && !isHealthZero) {
-			base.transform.tag = "Dead";
+			transform.tag = "Dead";
 			if (IsHeli) {
-				base.GetComponent<RotationObject>().enabled = true;
-				base.GetComponent<Rigidbody>().useGravity = true;
+				GetComponent<RotationObject>().enabled = true;
+				GetComponent<Rigidbody>().useGravity = true;
 				// Helicopters need at least three fire objects; fire[2] is lit later in
 				// waitfoRotate.
 				fire[0].SetActive(true);
@@ -34,10 +33,10 @@ public class EnemyHealthController : MonoBehaviour
 			// Enemies lacking these components throw here. The catch lets the count decrement
 			// below still run.
 			try {
-				Destroy(base.GetComponent<MapMarker>());
-				base.GetComponent<hoMove>().enabled = false;
-				base.GetComponent<hoMove>().Stop();
-				Destroy(base.GetComponent<hoMove>());
+				Destroy(GetComponent<MapMarker>());
+				GetComponent<hoMove>().enabled = false;
+				GetComponent<hoMove>().Stop();
+				Destroy(GetComponent<hoMove>());
 			}
 			catch {
 			}
@@ -54,7 +53,6 @@ public class EnemyHealthController : MonoBehaviour
 		yield return new WaitForSeconds(8f);
 		fire[0].SetActive(false);
 		fire[1].SetActive(false);
-		yield break;
 	}
 
 	public void OnFire()
@@ -71,8 +69,8 @@ public class EnemyHealthController : MonoBehaviour
 		}
 		yield return new WaitForSeconds(5f);
 		try {
-			if (base.GetComponent<RotationObject>() != null) {
-				base.GetComponent<RotationObject>().enabled = false;
+			if (GetComponent<RotationObject>() != null) {
+				GetComponent<RotationObject>().enabled = false;
 			}
 		}
 		catch {
@@ -83,7 +81,6 @@ public class EnemyHealthController : MonoBehaviour
 			GlobalGameHandler.LevelSuccessFlag = true;
 		}
 		yield return new WaitForSeconds(1f);
-		yield break;
 	}
 
 	public Image health;

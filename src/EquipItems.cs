@@ -7,17 +7,17 @@ public class EquipItems : MonoBehaviour
 {
 	private void Start()
 	{
-		if (this.itemIDs != null && this.itemIDs.Length > 0) {
-			InvEquipment invEquipment = base.GetComponent<InvEquipment>();
+		if (itemIDs != null && itemIDs.Length > 0) {
+			InvEquipment invEquipment = GetComponent<InvEquipment>();
 			if (invEquipment == null) {
-				invEquipment = base.gameObject.AddComponent<InvEquipment>();
+				invEquipment = gameObject.AddComponent<InvEquipment>();
 			}
 			// Quality is drawn from 0 to 11, since the int overload of Random.Range excludes 12.
 			int qualityCount = 12;
 			int i = 0;
-			int count = this.itemIDs.Length;
+			int count = itemIDs.Length;
 			while (i < count) {
-				int itemId = this.itemIDs[i];
+				int itemId = itemIDs[i];
 				InvBaseItem invBaseItem = InvDatabase.FindByID(itemId);
 				// Unknown IDs are logged and skipped.
 				if (invBaseItem != null) {

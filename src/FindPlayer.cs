@@ -6,19 +6,19 @@ public class FindPlayer : MonoBehaviour
 {
 	private void Start()
 	{
-		agent = base.GetComponent<NavMeshAgent>();
+		agent = GetComponent<NavMeshAgent>();
 		agent.destination = PlayerManager.Target.transform.position;
 	}
 
 	private void Update()
 	{
 		agent.destination = PlayerManager.Target.transform.position;
-		deltaPos = PlayerManager.Target.transform.position - base.transform.position;
+		deltaPos = PlayerManager.Target.transform.position - transform.position;
 		// Dropping y keeps the turn horizontal, so the body never tilts toward the target.
 		deltaPos = new Vector3(deltaPos.x, 0f, deltaPos.z);
-		Quaternion targetRotation = Quaternion.LookRotation(deltaPos, base.transform.up);
+		Quaternion targetRotation = Quaternion.LookRotation(deltaPos, transform.up);
 		// Eases toward the target, covering about 13% of the angle per frame at 60 fps.
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * 8f);
+		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 8f);
 	}
 
 	private Vector3 deltaPos;

@@ -15,7 +15,7 @@ public class HeliCopterController : MonoBehaviour
 		if (GetComponent<EnemyHealthController>().healthValue <= 0f) {
 			return;
 		}
-		foreach (GameObject spawnPoint in this.BulletPos) {
+		foreach (GameObject spawnPoint in BulletPos) {
 			GameObject bulletObject = Instantiate<GameObject>(EnemyBulletDefault, spawnPoint.transform.position, spawnPoint.transform.rotation);
 		}
 	}
@@ -39,8 +39,8 @@ public class HeliCopterController : MonoBehaviour
 			return;
 		}
 		player = BuutonFunctionHandler.CarObject.transform;
-		if (Vector3.Distance(base.transform.position, player.position) <= ShootDistance) {
-			base.transform.LookAt(player);
+		if (Vector3.Distance(transform.position, player.position) <= ShootDistance) {
+			transform.LookAt(player);
 			timer -= Time.deltaTime;
 			// The first volley comes after the initial 1.2 s in range, then every 2 s. The timer
 			// pauses out of range.

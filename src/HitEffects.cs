@@ -18,7 +18,7 @@ public class HitEffects : MonoBehaviour
 		if (other.collider.tag == "bullet") {
 			Debug.Log(other.gameObject.tag);
 			hud.damageImage.enabled = true;
-			hud.damageImage.color = this.hud.flashColour;
+			hud.damageImage.color = hud.flashColour;
 		}
 	}
 

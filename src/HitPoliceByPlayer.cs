@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,8 +9,7 @@ public class HitPoliceByPlayer : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2f);
 		GetComponent<Rigidbody>().isKinematic = false;
-		this.health = false;
-		yield break;
+		health = false;
 	}
 
 	private void OnCollisionEnter(Collision hit)
@@ -21,9 +19,9 @@ public class HitPoliceByPlayer : MonoBehaviour
 		if (hit.transform.tag == "PlayerKick" && !health) {
 			// Level 0 kicks do 35, others do 25, so 100 health takes three kicks instead of four.
 			if (GlobalGameHandler.LevelNo == 0) {
-				base.transform.GetComponent<EnemyHealthController>().healthValue -= 35f;
+				transform.GetComponent<EnemyHealthController>().healthValue -= 35f;
 			} else {
-				base.transform.GetComponent<EnemyHealthController>().healthValue -= 25f;
+				transform.GetComponent<EnemyHealthController>().healthValue -= 25f;
 			}
 			GetComponent<Animator>().Play("big_hit_to_head");
 			health = true;

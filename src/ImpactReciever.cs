@@ -5,7 +5,7 @@ public class ImpactReciever : MonoBehaviour
 {
 	private void Start()
 	{
-		this.character = GetComponent<CharacterController>();
+		character = GetComponent<CharacterController>();
 	}
 
 	private void Update()

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.AI;
@@ -9,7 +8,7 @@ public class KillingPlayerByPolice : MonoBehaviour
 {
 	private void Start()
 	{
-		agent = base.GetComponent<NavMeshAgent>();
+		agent = GetComponent<NavMeshAgent>();
 		StartCoroutine(policeWait());
 		StartCoroutine(waitDestroyBanner());
 	}
@@ -23,7 +22,7 @@ public class KillingPlayerByPolice : MonoBehaviour
 				GetComponent<NavMeshAgent>().destination = BuutonFunctionHandler.CarObject.transform.position + beforeDistanceStop;
 				return;
 			}
-			GetComponent<NavMeshAgent>().destination = mainPlayer.transform.position + this.beforeDistanceStop;
+			GetComponent<NavMeshAgent>().destination = mainPlayer.transform.position + beforeDistanceStop;
 		}
 	}
 
@@ -31,7 +30,6 @@ public class KillingPlayerByPolice : MonoBehaviour
 	{
 		yield return new WaitForSeconds(4f);
 		GetComponent<MapMarker>().enabled = true;
-		yield break;
 	}
 
 	private IEnumerator policeWait()
@@ -41,7 +39,6 @@ public class KillingPlayerByPolice : MonoBehaviour
 		GetComponent<NavMeshAgent>().enabled = true;
 		policeActive = true;
 		GetComponent<AudioSource>().Play();
-		yield break;
 	}
 
 	public Vector3 beforeDistanceStop;

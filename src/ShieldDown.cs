@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,8 +9,8 @@ public class ShieldDown : MonoBehaviour
 	{
 		// Only a held shield, whose parent has a parent, is lowered: it becomes a trigger, then
 		// its collider shuts off 0.1 s later.
-		if (this.shield.transform.parent.parent != null) {
-			this.shield.GetComponent<BoxCollider>().isTrigger = true;
+		if (shield.transform.parent.parent != null) {
+			shield.GetComponent<BoxCollider>().isTrigger = true;
 			StartCoroutine(shieldWait());
 		}
 	}
@@ -19,8 +18,7 @@ public class ShieldDown : MonoBehaviour
 	private IEnumerator shieldWait()
 	{
 		yield return new WaitForSeconds(0.1f);
-		this.shield.GetComponent<BoxCollider>().enabled = false;
-		yield break;
+		shield.GetComponent<BoxCollider>().enabled = false;
 	}
 
 	public GameObject shield;

@@ -6,7 +6,7 @@ public class ShootingPointFollow : MonoBehaviour
 	private void Update()
 	{
 		// Closes the gap to the gun's z each frame, so the point follows the gun.
-		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, base.transform.position.z + (this.playerHoldingGun.transform.position.z - base.transform.position.z));
+		transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z + (playerHoldingGun.transform.position.z - transform.position.z));
 	}
 
 	public Transform playerHoldingGun;

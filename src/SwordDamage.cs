@@ -11,16 +11,16 @@ public class SwordDamage : MonoBehaviour
 	private void Update()
 	{
 		// The sword deals 35 while it is under the player's hierarchy.
-		if (base.transform.IsChildOf(mainplayer.transform)) {
-			base.GetComponent<vMeleeWeapon>().damage.value = 35;
+		if (transform.IsChildOf(mainplayer.transform)) {
+			GetComponent<vMeleeWeapon>().damage.value = 35;
 		}
 		// The marker shows when the parent is a root. A missing parent or marker is logged
 		// instead.
 		try {
-			if (base.transform.parent.parent == null) {
-				base.transform.parent.gameObject.GetComponent<MapMarker>().enabled = true;
+			if (transform.parent.parent == null) {
+				transform.parent.gameObject.GetComponent<MapMarker>().enabled = true;
 			} else {
-				base.transform.parent.gameObject.GetComponent<MapMarker>().enabled = false;
+				transform.parent.gameObject.GetComponent<MapMarker>().enabled = false;
 			}
 		}
 		catch {

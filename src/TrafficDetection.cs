@@ -6,7 +6,7 @@ public class TrafficDetection : MonoBehaviour
 	private void Start()
 	{
 		// Health starts at 100 on Start; nothing here lowers it.
-		this.TrafficHealth = 100f;
+		TrafficHealth = 100f;
 	}
 
 	private void Update()

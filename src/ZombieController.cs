@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.AI;
@@ -17,27 +16,26 @@ public class ZombieController : MonoBehaviour
 		try {
 			// Allows one punch within 2.2 units, then waits 3 s. The first punch is also delayed 3
 			// s from Start.
-			if (base.GetComponent<NavMeshAgent>().remainingDistance <= 2.2 && this.isPunching) {
-				base.GetComponent<Animator>().Play("Punch");
-				this.isPunching = false;
+			if (GetComponent<NavMeshAgent>().remainingDistance <= 2.2 && isPunching) {
+				GetComponent<Animator>().Play("Punch");
+				isPunching = false;
 				StartCoroutine(WatiForPunching());
 			}
 		}
 		catch {
 		}
-		base.GetComponent<NavMeshAgent>().destination = PlayerManager.Target.transform.position;
-		this.deltaPos = PlayerManager.Target.transform.position - base.transform.position;
+		GetComponent<NavMeshAgent>().destination = PlayerManager.Target.transform.position;
+		deltaPos = PlayerManager.Target.transform.position - transform.position;
 		// Flattened to y = 0 so the turn toward the target stays horizontal.
-		this.deltaPos = new Vector3(this.deltaPos.x, 0f, this.deltaPos.z);
-		Quaternion targetRotation = Quaternion.LookRotation(this.deltaPos, base.transform.up);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * 8f);
+		deltaPos = new Vector3(deltaPos.x, 0f, deltaPos.z);
+		Quaternion targetRotation = Quaternion.LookRotation(deltaPos, transform.up);
+		transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 8f);
 	}
 
 	private IEnumerator WatiForPunching()
 	{
 		yield return new WaitForSeconds(3f);
-		this.isPunching = true;
-		yield break;
+		isPunching = true;
 	}
 
 	private Vector3 deltaPos;

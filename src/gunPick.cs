@@ -10,12 +10,12 @@ public class gunPick : MonoBehaviour
 	private void Update()
 	{
 		// Any parent counts as picked up; the shoot button follows this state every frame.
-		if (base.transform.parent != null) {
+		if (transform.parent != null) {
 			GlobalGameHandler.gunpicked = true;
-			this.shootButton.SetActive(true);
+			shootButton.SetActive(true);
 			return;
 		}
-		this.shootButton.SetActive(false);
+		shootButton.SetActive(false);
 	}
 
 	public GameObject shootButton;

@@ -11,12 +11,12 @@ public class markerOff : MonoBehaviour
 	{
 		try {
 			// The marker shows only while this object has no parent; any parent hides it.
-			if (base.transform.parent == null) {
-				base.GetComponent<MapMarker>().enabled = true;
-				base.GetComponent<MapMarker>().show();
+			if (transform.parent == null) {
+				GetComponent<MapMarker>().enabled = true;
+				GetComponent<MapMarker>().show();
 			} else {
-				base.GetComponent<MapMarker>().hide();
-				base.GetComponent<MapMarker>().enabled = false;
+				GetComponent<MapMarker>().hide();
+				GetComponent<MapMarker>().enabled = false;
 			}
 		}
 		catch {

@@ -6,32 +6,32 @@ public class playerDetection : MonoBehaviour
 {
 	private void Start()
 	{
-		this.player = GameObject.Find("Main Player");
+		player = GameObject.Find("Main Player");
 	}
 
 	private void OnTriggerEnter(Collider col)
 	{
 		// Police trigger: the player on foot, or a Player-tagged collider while CarObject is set.
-		if ((col.name == "Main Player" || (col.tag == "Player" && BuutonFunctionHandler.CarObject != null)) && base.gameObject.CompareTag("Police")) {
+		if ((col.name == "Main Player" || (col.tag == "Player" && BuutonFunctionHandler.CarObject != null)) && gameObject.CompareTag("Police")) {
 			// Each entry costs 10, and only once the parent's agent is enabled.
-			if (base.transform.parent.gameObject.GetComponent<NavMeshAgent>().enabled) {
+			if (transform.parent.gameObject.GetComponent<NavMeshAgent>().enabled) {
 				GlobalGameHandler.damage_player -= 10f;
 			}
 			// At zero health the arrest disables controls and skips the rigidbody freeze below.
 			if (GlobalGameHandler.damage_player <= 0f) {
-				this.bustedText.SetActive(true);
-				this.playerHealthBar.SetActive(false);
-				this.rccCarChange.DisableAllControls();
+				bustedText.SetActive(true);
+				playerHealthBar.SetActive(false);
+				rccCarChange.DisableAllControls();
 				return;
 			}
-			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
+			gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
 		} else if (col.tag == "Enemy") {
-			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
+			gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
 		} else if (col.gameObject.tag == "StreetLight" && col.gameObject.GetComponent<Rigidbody>() != null) {
 			col.gameObject.GetComponent<Rigidbody>().isKinematic = false;
 		} else {
 			// Any other collider leaves the parent rigidbody non-kinematic; police and enemies freeze it.
-			base.gameObject.GetComponentInParent<Rigidbody>().isKinematic = false;
+			gameObject.GetComponentInParent<Rigidbody>().isKinematic = false;
 		}
 	}
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,8 +8,8 @@ public class servilanceCameraOn : MonoBehaviour
 	private void Start()
 	{
 		// Hides the game UI for 8 seconds, then this object deactivates and the UI returns.
-		if (base.gameObject.activeSelf) {
-			this.gameUI.SetActive(false);
+		if (gameObject.activeSelf) {
+			gameUI.SetActive(false);
 			StartCoroutine(waitForSecond());
 		}
 	}
@@ -18,9 +17,8 @@ public class servilanceCameraOn : MonoBehaviour
 	private IEnumerator waitForSecond()
 	{
 		yield return new WaitForSeconds(8f);
-		base.gameObject.SetActive(false);
-		this.gameUI.SetActive(true);
-		yield break;
+		gameObject.SetActive(false);
+		gameUI.SetActive(true);
 	}
 
 	public GameObject gameUI;

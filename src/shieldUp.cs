@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,8 +9,8 @@ public class shieldUp : MonoBehaviour
 	{
 		// The mirror of ShieldDown: a held shield turns solid, and its collider is re-enabled 0.1
 		// s later.
-		if (this.shield.transform.parent.parent != null) {
-			this.shield.GetComponent<BoxCollider>().isTrigger = false;
+		if (shield.transform.parent.parent != null) {
+			shield.GetComponent<BoxCollider>().isTrigger = false;
 			StartCoroutine(shieldWait());
 		}
 	}
@@ -19,8 +18,7 @@ public class shieldUp : MonoBehaviour
 	private IEnumerator shieldWait()
 	{
 		yield return new WaitForSeconds(0.1f);
-		this.shield.GetComponent<BoxCollider>().enabled = true;
-		yield break;
+		shield.GetComponent<BoxCollider>().enabled = true;
 	}
 
 	public GameObject shield;

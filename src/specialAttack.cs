@@ -5,13 +5,13 @@ public class specialAttack : MonoBehaviour
 {
 	private void Start()
 	{
-		Destroy(base.gameObject, 5f);
+		Destroy(gameObject, 5f);
 	}
 
 	private void Update()
 	{
 		// Moves speed units forward per frame; the object destroys itself after 5 s.
-		base.gameObject.transform.Translate(Vector3.forward * this.speed);
+		gameObject.transform.Translate(Vector3.forward * speed);
 	}
 
 	private void OnCollisionEnter(Collision col)
@@ -31,7 +31,7 @@ public class specialAttack : MonoBehaviour
 			col.gameObject.GetComponent<Animator>().Play("big_hit_to_head");
 		}
 		if (GlobalGameHandler.playerNo == 0) {
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
