@@ -46,7 +46,7 @@ public class BulletGenerate : MonoBehaviour
 
 
             // One bullet per muzzle, using that muzzle's position and rotation.
-            GameObject bullet = Instantiate(this.Bullet, go.transform.position, go.transform.rotation) as GameObject;
+            Instantiate(this.Bullet, go.transform.position, go.transform.rotation);
 
 
 
@@ -74,7 +74,7 @@ public class BulletGenerate : MonoBehaviour
         {
 
             // Missiles skip the gravity check and always fire from every muzzle.
-            GameObject bullet = Instantiate(Missile, go.transform.position, go.transform.rotation) as GameObject;
+            Instantiate(Missile, go.transform.position, go.transform.rotation);
 
         }
 

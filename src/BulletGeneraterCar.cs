@@ -38,17 +38,17 @@ public class BulletGeneraterCar : MonoBehaviour
     {
         // Bulletpos needs at least three entries. Extra entries are ignored, and fewer throws
         // IndexOutOfRangeException.
-        GameObject bullets = Instantiate(this.Bullet, Bulletpos[0].transform.position, Bulletpos[0].transform.rotation) as GameObject;
-        GameObject bullets2 = Instantiate(this.Bullet, Bulletpos[1].transform.position, Bulletpos[1].transform.rotation) as GameObject;
-        GameObject bullets3 = Instantiate(this.Bullet, Bulletpos[2].transform.position, Bulletpos[2].transform.rotation) as GameObject;
+        Instantiate(this.Bullet, Bulletpos[0].transform.position, Bulletpos[0].transform.rotation);
+        Instantiate(this.Bullet, Bulletpos[1].transform.position, Bulletpos[1].transform.rotation);
+        Instantiate(this.Bullet, Bulletpos[2].transform.position, Bulletpos[2].transform.rotation);
     }
 
     public void MissileInstantiate()
     {
         // Missiles use the same three muzzles with no gravity check.
-        GameObject bullets = Instantiate(Missile, Bulletpos[0].transform.position, Bulletpos[0].transform.rotation) as GameObject;
-        GameObject bullets2 = Instantiate(Missile, Bulletpos[1].transform.position, Bulletpos[1].transform.rotation) as GameObject;
-        GameObject bullets3 = Instantiate(Missile, Bulletpos[2].transform.position, Bulletpos[2].transform.rotation) as GameObject;
+        Instantiate(Missile, Bulletpos[0].transform.position, Bulletpos[0].transform.rotation);
+        Instantiate(Missile, Bulletpos[1].transform.position, Bulletpos[1].transform.rotation);
+        Instantiate(Missile, Bulletpos[2].transform.position, Bulletpos[2].transform.rotation);
     }
 
 

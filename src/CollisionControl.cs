@@ -52,7 +52,7 @@ public class CollisionControl : MonoBehaviour
         // This y is only used for Instantiate. After parenting, a second random y in pos1's local
         // range of -180 to 97 replaces it.
         pos = new Vector3(pos.x, Random.Range(-180f, 97f), pos.z);
-        GameObject temp = Instantiate(prefeb, pos, Quaternion.identity) as GameObject;
+        GameObject temp = Instantiate(prefeb, pos, Quaternion.identity);
         temp.transform.SetParent(pos1.transform);
         temp.transform.localPosition = new Vector3(pos.x, Random.Range(-180f, 97f), pos.z);
         temp.transform.localScale = new Vector3(1, 1, 1);
@@ -60,7 +60,7 @@ public class CollisionControl : MonoBehaviour
         // stone at -40.
         if (count >= 5)
         {
-            GameObject temp2 = Instantiate(prefebStone, pos, Quaternion.identity) as GameObject;
+            GameObject temp2 = Instantiate(prefebStone, pos, Quaternion.identity);
             temp2.transform.SetParent(pos1.transform);
             temp2.transform.localPosition = new Vector3(pos.x, -temp.transform.localPosition.y, pos.z);
             temp2.transform.localScale = new Vector3(1, 1, 1);
@@ -70,7 +70,7 @@ public class CollisionControl : MonoBehaviour
         // From 7 stars on, a small stone is added on the star's row at a fixed x of 1110.
         if (count >= 7)
         {
-            GameObject temp3 = Instantiate(prefebStoneSmall, pos, Quaternion.identity) as GameObject;
+            GameObject temp3 = Instantiate(prefebStoneSmall, pos, Quaternion.identity);
             temp3.transform.SetParent(pos1.transform);
 
             temp3.transform.localPosition = new Vector3(1110, temp.transform.localPosition.y, pos.z);
@@ -87,7 +87,7 @@ public class CollisionControl : MonoBehaviour
     void LevelTwoController()
     {
         pos = new Vector3(pos.x, Random.Range(-180f, 97f), pos.z);
-        GameObject temp = Instantiate(prefebLvl2_1, pos, Quaternion.identity) as GameObject;
+        GameObject temp = Instantiate(prefebLvl2_1, pos, Quaternion.identity);
         temp.transform.SetParent(pos1.transform);
         temp.transform.localPosition = new Vector3(pos.x, Random.Range(-180f, 97f), pos.z);
         temp.transform.localScale = new Vector3(1, 1, 1);

@@ -6,7 +6,7 @@ public class FireBullets : MonoBehaviour
 	public void OnFireButtonDown()
 	{
 		PlayerManager.Target.GetComponent<Animator>().Play("shoot");
-		GameObject bulletObject = Instantiate<GameObject>(playerBullet, spawnPoint.transform);
+		GameObject bulletObject = Instantiate(playerBullet, spawnPoint.transform);
 		// Spawned at the spawn point, then unparented so it does not move with the gun.
 		bulletObject.transform.parent = null;
 	}

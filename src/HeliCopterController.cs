@@ -16,7 +16,7 @@ public class HeliCopterController : MonoBehaviour
 			return;
 		}
 		foreach (GameObject spawnPoint in BulletPos) {
-			GameObject bulletObject = Instantiate<GameObject>(EnemyBulletDefault, spawnPoint.transform.position, spawnPoint.transform.rotation);
+			Instantiate(EnemyBulletDefault, spawnPoint.transform.position, spawnPoint.transform.rotation);
 		}
 	}
 

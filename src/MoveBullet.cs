@@ -30,8 +30,8 @@ public class MoveBullet : MonoBehaviour {
             ContactPoint contact = col.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 pos = contact.point;
-            GameObject spk = (GameObject)Instantiate(spark, pos, rot);
-            GameObject expl = (GameObject)Instantiate(explosion, pos, rot);
+            GameObject spk = Instantiate(spark, pos, rot);
+            GameObject expl = Instantiate(explosion, pos, rot);
             Destroy(expl.gameObject, 2.0f);
             Destroy(spk.gameObject, 2.00f);
             // Levels L0 and L1 deal 25 per hit, other levels 40; any enemy at 25 or less is set to
@@ -112,7 +112,7 @@ public class MoveBullet : MonoBehaviour {
             ContactPoint contact = col.contacts[0];
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
             Vector3 pos = contact.point;
-            GameObject spk = (GameObject)Instantiate(spark, pos, rot);
+            Instantiate(spark, pos, rot);
 
         }
         // The bullet is always destroyed on any collision.

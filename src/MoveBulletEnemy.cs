@@ -65,7 +65,7 @@ public class MoveBulletEnemy : MonoBehaviour
         {
             foreach (ContactPoint contact in col.contacts)
             {
-                GameObject spk = (GameObject)Instantiate(spark, contact.point, Quaternion.identity);
+                Instantiate(spark, contact.point, Quaternion.identity);
             }
 
             Destroy(gameObject);
@@ -74,7 +74,7 @@ public class MoveBulletEnemy : MonoBehaviour
         {
             foreach (ContactPoint contact in col.contacts)
             {
-                GameObject spk = (GameObject)Instantiate(spark, contact.point, Quaternion.identity);
+                Instantiate(spark, contact.point, Quaternion.identity);
             }
         }
 
@@ -82,7 +82,7 @@ public class MoveBulletEnemy : MonoBehaviour
         {
             foreach (ContactPoint contact in col.contacts)
             {
-                GameObject spk = (GameObject)Instantiate(spark, contact.point, Quaternion.identity);
+                Instantiate(spark, contact.point, Quaternion.identity);
             }
             // Helicopter targets tagged "Heli" lose 25 per hit.
             col.gameObject.GetComponent<EnemyHealthController>().healthValue -= 25;

@@ -8,8 +8,7 @@ public class PoliceAgent : MonoBehaviour
 {
 	private void Start()
 	{
-		NavMeshAgent navMeshAgent = GetComponent<NavMeshAgent>();
-		navMeshAgent.destination = destination.position;
+		GetComponent<NavMeshAgent>().destination = destination.position;
 	}
 
 	private void Update()

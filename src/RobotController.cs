@@ -41,7 +41,7 @@ public class RobotController : MonoBehaviour {
                 GlobalGameHandler.damage_player -= 1;
              
                 health = true;
-                GameObject sparks = (GameObject)Instantiate(Sparks, hit.point, Quaternion.identity);
+                Instantiate(Sparks, hit.point, Quaternion.identity);
                 StartCoroutine(waitForNextKickPower());
             }
         }

@@ -25,7 +25,7 @@ public class RotateTurret1 : MonoBehaviour {
 	{
 		foreach (GameObject BP in BulletPos)
 		{
-			GameObject bullet = Instantiate(EnemyBulletDefault, BP.transform.position, BP.transform.rotation) as GameObject;
+			Instantiate(EnemyBulletDefault, BP.transform.position, BP.transform.rotation);
 			// Every volley fires one bullet per BulletPos. The first volley waits the inspector
 			// timer (1.2 by default) and later ones come 1 second apart.
 			timer = 1f;

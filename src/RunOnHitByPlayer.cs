@@ -20,7 +20,7 @@ public class RunOnHitByPlayer : MonoBehaviour
 	{
 		Debug.Log("Distance = " + agent.remainingDistance);
 		// Once the path is computed, within 2 units of the destination, the civilian is removed.
-		if (!agent.pathPending && (double)agent.remainingDistance <= 2.0 && (double)agent.remainingDistance >= 0.0) {
+		if (!agent.pathPending && agent.remainingDistance <= 2f && agent.remainingDistance >= 0f) {
 			Destroy(gameObject);
 		}
 	}

@@ -76,7 +76,7 @@ public class SlowMotionEnemyBullet : MonoBehaviour
             if (hit1.collider.CompareTag("Player") && !flg)
             {
                 flg = true;
-                GameObject cloneBlood = Instantiate(Blood, hit1.point, Quaternion.identity) as GameObject;
+                GameObject cloneBlood = Instantiate(Blood, hit1.point, Quaternion.identity);
                 // Tilts the blood downward from the bullet's heading.
                 cloneBlood.transform.forward = transform.forward - Vector3.up * 0.6f;
                 Destroy(cloneBlood, DecayDuration);
