@@ -9,14 +9,14 @@ public class HitPoliceByPlayer : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2f);
 		GetComponent<Rigidbody>().isKinematic = false;
-		health = false;
+		isKicked = false;
 	}
 
 	private void OnCollisionEnter(Collision hit)
 	{
-		// The health flag blocks repeat kicks: the target stays kinematic and immune for 2
+		// The isKicked flag blocks repeat kicks: the target stays kinematic and immune for 2
 		// seconds.
-		if (hit.transform.tag == "PlayerKick" && !health) {
+		if (hit.transform.tag == "PlayerKick" && !isKicked) {
 			// Level 0 kicks do 35, others do 25, so 100 health takes three kicks instead of four.
 			if (GlobalGameHandler.LevelNo == 0) {
 				transform.GetComponent<EnemyHealthController>().healthValue -= 35f;
@@ -24,7 +24,7 @@ public class HitPoliceByPlayer : MonoBehaviour
 				transform.GetComponent<EnemyHealthController>().healthValue -= 25f;
 			}
 			GetComponent<Animator>().Play("big_hit_to_head");
-			health = true;
+			isKicked = true;
 			GetComponent<Rigidbody>().isKinematic = true;
 			StartCoroutine(waitForNextKickPower());
 		}
@@ -32,5 +32,5 @@ public class HitPoliceByPlayer : MonoBehaviour
 
 	private bool NextKick;
 
-	private bool health;
+	private bool isKicked;
 }

@@ -19,15 +19,15 @@ public class SlowMotionEnemyBullet : MonoBehaviour
     public float length;
     public float DecayDuration;
     RaycastHit hit1;
-    int value;
-    bool flg;
-    bool flg1;
+    int deathNo;
+    bool isBloodSpawned;
+    bool isRayOn;
 
     void Awake()
     {
         Gun.Zooming = false;
-        // Integer Random.Range excludes the upper bound, so value is 0 or 1.
-        value = Random.Range(0, 2);
+        // Integer Random.Range excludes the upper bound, so deathNo is 0 or 1.
+        deathNo = Random.Range(0, 2);
         // The target is captured once at spawn, so later player movement does not change it.
         EnemyPos = GameObject.Find("Player").transform.position;
         GameObject.Find("Player").transform.GetChild(0).GetChild(2).gameObject.SetActive(false);
@@ -58,24 +58,25 @@ public class SlowMotionEnemyBullet : MonoBehaviour
 
         transform.position = Vector3.MoveTowards(transform.position, EnemyPos, speed*Time.deltaTime);
         // The bullet aims at the target at its own height, so it only yaws.
-        Vector3 targrt = new Vector3(EnemyPos.x, transform.position.y, EnemyPos.z);
-        transform.LookAt(targrt);
+        Vector3 target = new Vector3(EnemyPos.x, transform.position.y, EnemyPos.z);
+        transform.LookAt(target);
 
-        Vector3 dwn = transform.TransformDirection(Vector3.forward);
+        Vector3 forward = transform.TransformDirection(Vector3.forward);
 
 
-        Debug.DrawRay(transform.position + transform.up * chngPvt, dwn * length, Color.yellow);
+        Debug.DrawRay(transform.position + transform.up * chngPvt, forward * length, Color.yellow);
 
         
-        // Ray hits are ignored until WaitForRay sets flg1, and flg limits the blood to one spawn.
-        if (Physics.Raycast(transform.position + transform.up * chngPvt, dwn, out hit1, length) && flg1)
+        // Ray hits are ignored until WaitForRay sets isRayOn, and isBloodSpawned limits the blood to
+        // one spawn.
+        if (Physics.Raycast(transform.position + transform.up * chngPvt, forward, out hit1, length) && isRayOn)
         {
         
 
             Debug.Log("CHK tag " + hit1.collider.tag);
-            if (hit1.collider.CompareTag("Player") && !flg)
+            if (hit1.collider.CompareTag("Player") && !isBloodSpawned)
             {
-                flg = true;
+                isBloodSpawned = true;
                 GameObject cloneBlood = Instantiate(Blood, hit1.point, Quaternion.identity);
                 // Tilts the blood downward from the bullet's heading.
                 cloneBlood.transform.forward = transform.forward - Vector3.up * 0.6f;
@@ -108,7 +109,7 @@ public class SlowMotionEnemyBullet : MonoBehaviour
     IEnumerator WaitForRay()
     {
         yield return new WaitForSeconds(0.5f);
-        flg1 = true;
+        isRayOn = true;
 
     }
     void OnCollisionEnter(Collision col)
@@ -122,9 +123,9 @@ public class SlowMotionEnemyBullet : MonoBehaviour
 
             // On impact, time speeds up to 0.3 and the bullet is frozen where it hit.
             Time.timeScale = 0.3f;
-            if (value == 0)
+            if (deathNo == 0)
                 col.collider.gameObject.transform.GetChild(0).GetChild(4).gameObject.GetComponent<Animation>().Play("death1");
-            else if (value == 1)
+            else if (deathNo == 1)
                 col.collider.gameObject.transform.GetChild(0).GetChild(4).gameObject.GetComponent<Animation>().Play("death2");
             else
                 col.collider.gameObject.transform.GetChild(0).GetChild(4).gameObject.GetComponent<Animation>().Play("death");
